@@ -29,8 +29,8 @@ namespace Communication.JsonApi
         {
             return new Payload
             {
-                Ms_right = this.ms_left,
-                Ms_left = this.ms_right,
+                Ms_right = this.ms_right,
+                Ms_left = this.ms_left,
             };
         }
 

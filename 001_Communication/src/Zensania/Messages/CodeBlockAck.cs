@@ -21,11 +21,11 @@ namespace Communication.Zensania.Messages
         protected override ZensaniaMessageType MessageType => ZensaniaMessageType.CodeBlockAck;
 
         /// <summary>
-        /// These fields are read from the reply and are not written back when encoding.
+        /// The wire order is next low, next high, then the ack byte.
         /// </summary>
         protected override byte[] EncodePayload()
         {
-            return new byte[0];
+            return new byte[] { this.Nextlow, this.Nexthigh, this.Ack };
         }
     }
 }

@@ -1,9 +1,10 @@
 using Communication.Zensania;
+using Communication.Zensania.Helpers;
 
 namespace Communication.Zensania.Messages
 {
     /// <summary>
-    /// Firmware reply. Name is kept only in memory and is never encoded.
+    /// Firmware reply carrying the firmware name.
     /// </summary>
     public class FirmwareResponse : ZensaniaMessage
     {
@@ -19,12 +20,11 @@ namespace Communication.Zensania.Messages
         protected override ZensaniaMessageType MessageType => ZensaniaMessageType.FirmwareResponse;
 
         /// <summary>
-        /// The payload stays empty even though Name is set, so encoding this message does not carry
-        /// the name.
+        /// The payload is the name's ASCII bytes.
         /// </summary>
         protected override byte[] EncodePayload()
         {
-            return new byte[0];
+            return name.Bytes();
         }
     }
 }

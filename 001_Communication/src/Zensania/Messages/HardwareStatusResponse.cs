@@ -41,8 +41,7 @@ namespace Communication.Zensania.Messages
 
         protected override JsonCommandType CommandType { get { return JsonCommandType.HardwareStatus; } }
         /// <summary>
-        /// Encoding folds Btl back to {2,2}. A null Standby or Split is written as 0 rather than
-        /// omitted, so it does not round-trip as null.
+        /// Encoding folds Btl back to {2,2}. A null Standby or Split is written as null.
         /// </summary>
         protected override object GetPayload()
         {
@@ -54,11 +53,11 @@ namespace Communication.Zensania.Messages
                     ? new[] { (byte)2, (byte)2 }
                     : new[] { SpeakerSense.Left.ToByte(), SpeakerSense.Right?.ToByte() ?? (byte)0 },
                 Volts = Volts == null ? null : new[] { Volts.Expected, Volts.Actual },
-                Stby = Standby?.ToByte() ?? 0,
+                Stby = Standby?.ToByte(),
                 Amp_flt = Fault?.ToByte(),
                 Pwr = Pwrsrc,
                 Temp = Temperature,
-                Split = Split?.ToByte() ?? 0
+                Split = Split?.ToByte()
             };
         }
 

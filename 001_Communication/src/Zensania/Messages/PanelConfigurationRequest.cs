@@ -49,11 +49,11 @@ namespace Communication.Zensania.Messages
         protected override ZensaniaMessageType MessageType => ZensaniaMessageType.PanelConfigurationResponse;
 
         /// <summary>
-        /// Only decoding is supported for this message; encoding throws.
+        /// The five zone bytes in order.
         /// </summary>
         protected override byte[] EncodePayload()
         {
-            throw new System.NotImplementedException();
+            return new byte[] { zone1, zone2, zone3, zone4, zone5 };
         }
     }
 }

@@ -1,21 +1,24 @@
-using System;
+using Communication.Zensania.Helpers;
 
 namespace Communication.Zensania.Messages
 {
     /// <summary>
-    /// success is not stored and encoding throws, so this message can only be constructed.
+    /// Whether the unit stored its settings, encoded as one byte.
     /// </summary>
     public class StoreSettingsResponse : ZensaniaMessage
     {
+        private readonly bool success;
+
         public StoreSettingsResponse(Destination d, bool success) : base(d)
         {
+            this.success = success;
         }
 
         protected override ZensaniaMessageType MessageType => ZensaniaMessageType.StoreSettingsResponse;
 
         protected override byte[] EncodePayload()
         {
-            throw new NotImplementedException();
+            return new byte[] { this.success.ToByte() };
         }
     }
 }

@@ -25,18 +25,15 @@ namespace Communication.Audio
 
         public static BiQuadFilter PeakingEQ(double sampleRate, double freq, double q, double dbGain)
         {
-            double w0 = 2 * Math.PI * freq / sampleRate;
-            double cos = Math.Cos(w0);
-            double alpha = Math.Sin(w0) / (2 * q);
             double A = Math.Pow(10, dbGain / 40);
+            double alpha = Alpha(sampleRate, freq, q, out double cos);
             return new BiQuadFilter(1 + alpha * A, -2 * cos, 1 - alpha * A, 1 + alpha / A, -2 * cos, 1 - alpha / A);
         }
 
         public static BiQuadFilter LowShelf(double sampleRate, double freq, double shelfSlope, double dbGain)
         {
             double A = Math.Pow(10, dbGain / 40);
-            double cos = Math.Cos(2 * Math.PI * freq / sampleRate);
-            double beta = ShelfBeta(sampleRate, freq, shelfSlope, A);
+            double beta = 2 * Math.Sqrt(A) * Alpha(sampleRate, freq, ShelfQ(A, shelfSlope), out double cos);
             return new BiQuadFilter(
                 A * ((A + 1) - (A - 1) * cos + beta), 2 * A * ((A - 1) - (A + 1) * cos), A * ((A + 1) - (A - 1) * cos - beta),
                 (A + 1) + (A - 1) * cos + beta, -2 * ((A - 1) + (A + 1) * cos), (A + 1) + (A - 1) * cos - beta);
@@ -45,8 +42,7 @@ namespace Communication.Audio
         public static BiQuadFilter HighShelf(double sampleRate, double freq, double shelfSlope, double dbGain)
         {
             double A = Math.Pow(10, dbGain / 40);
-            double cos = Math.Cos(2 * Math.PI * freq / sampleRate);
-            double beta = ShelfBeta(sampleRate, freq, shelfSlope, A);
+            double beta = 2 * Math.Sqrt(A) * Alpha(sampleRate, freq, ShelfQ(A, shelfSlope), out double cos);
             return new BiQuadFilter(
                 A * ((A + 1) + (A - 1) * cos + beta), -2 * A * ((A - 1) + (A + 1) * cos), A * ((A + 1) + (A - 1) * cos - beta),
                 (A + 1) - (A - 1) * cos + beta, 2 * ((A - 1) - (A + 1) * cos), (A + 1) - (A - 1) * cos - beta);
@@ -54,25 +50,27 @@ namespace Communication.Audio
 
         public static BiQuadFilter ButterworthLowPass(double sampleRate, double freq)
         {
-            double w0 = 2 * Math.PI * freq / sampleRate;
-            double cos = Math.Cos(w0);
-            double alpha = Math.Sin(w0) / (2 / Math.Sqrt(2));
+            double alpha = Alpha(sampleRate, freq, ButterworthQ, out double cos);
             return new BiQuadFilter((1 - cos) / 2, 1 - cos, (1 - cos) / 2, 1 + alpha, -2 * cos, 1 - alpha);
         }
 
         public static BiQuadFilter ButterworthHighPass(double sampleRate, double freq)
         {
-            double w0 = 2 * Math.PI * freq / sampleRate;
-            double cos = Math.Cos(w0);
-            double alpha = Math.Sin(w0) / (2 / Math.Sqrt(2));
+            double alpha = Alpha(sampleRate, freq, ButterworthQ, out double cos);
             return new BiQuadFilter((1 + cos) / 2, -(1 + cos), (1 + cos) / 2, 1 + alpha, -2 * cos, 1 - alpha);
         }
 
-        // 2·√A·alpha, with alpha set by the shelf slope S.
-        private static double ShelfBeta(double sampleRate, double freq, double shelfSlope, double A)
+        private static readonly double ButterworthQ = 1 / Math.Sqrt(2);
+
+        // alpha = sin(w0) / 2Q, with cos(w0) handed out beside it.
+        private static double Alpha(double sampleRate, double freq, double q, out double cos)
         {
-            double alpha = Math.Sin(2 * Math.PI * freq / sampleRate) / 2 * Math.Sqrt((A + 1 / A) * (1 / shelfSlope - 1) + 2);
-            return 2 * Math.Sqrt(A) * alpha;
+            double w0 = 2 * Math.PI * freq / sampleRate;
+            cos = Math.Cos(w0);
+            return Math.Sin(w0) / (2 * q);
         }
+
+        // The Q that the shelf slope S gives: 1/Q = sqrt((A + 1/A)(1/S - 1) + 2).
+        private static double ShelfQ(double A, double shelfSlope) => 1 / Math.Sqrt((A + 1 / A) * (1 / shelfSlope - 1) + 2);
     }
 }

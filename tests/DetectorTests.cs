@@ -36,6 +36,10 @@ namespace Tests
             Assert.Equal("COM3", adapter.Port);
             Assert.Equal("ZENSANIA Adapter (COM3)", adapter.Description);
             Assert.Equal(new[] { "ZENSANIA Adapter (COM3)", "Communications Port (COM1)", "COM7" }, ports.Select(p => p.Description));
+
+            // COM1 is a prefix of COM10 but is not the adapter's port.
+            DeviceFile(Other, Adapter.Replace("COM3", "COM10"));
+            Assert.Equal("COM10", Detector.GetAvailablePorts().ZensaniaAdapter.Port);
         }
 
         [Fact]

@@ -26,11 +26,11 @@ namespace SerialPortUtils
         private static DetectionResult GetZensaniaAdapterOrNull(IEnumerable<ManagementBaseObject> data, IEnumerable<string> portNames)
         {
             // The adapter is matched by USB vendor and product IDs in the device ID; its caption
-            // is then searched for a port name.
+            // is then searched for a port name in parentheses, so COM1 does not match "(COM10)".
             string zensaniaAdapterCaption = (string)data.FirstOrDefault(p => p["DeviceID"].ToString().Contains("VID_10C4") 
                                         && p["DeviceID"].ToString().Contains("PID_EA63"))?["Caption"];
             // A missing caption yields no port and so a null result.
-            var zensaniaAdapterPort = portNames.FirstOrDefault(n => zensaniaAdapterCaption?.Contains(n) ?? false);
+            var zensaniaAdapterPort = portNames.FirstOrDefault(n => zensaniaAdapterCaption?.Contains($"({n})") ?? false);
             var desc = $"ZENSANIA Adapter ({zensaniaAdapterPort})";
             return zensaniaAdapterPort != null ? new DetectionResult(zensaniaAdapterPort, desc) : null;
         }
@@ -50,7 +50,7 @@ namespace SerialPortUtils
                 // so SequenceEqual and ToList see the same values.
                 var comPorts = portNames.Select(name =>
                 {
-                    var comPortInfo = ports.FirstOrDefault(pp => pp["Caption"].ToString().Contains(name));
+                    var comPortInfo = ports.FirstOrDefault(pp => pp["Caption"].ToString().Contains($"({name})"));
                     // The adapter's port takes the adapter description; other ports fall back to
                     // their bare name when no caption contains it.
                     var comPortDescription = name == zensaniaAdapter?.Port? zensaniaAdapter.Description : (comPortInfo?["Caption"].ToString() ?? name);

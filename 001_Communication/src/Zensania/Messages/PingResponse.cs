@@ -84,7 +84,8 @@ namespace Communication.Zensania.Messages
 
         /// <summary>
         /// An empty payload gives an unnamed unit. No terminator means the whole payload is the
-        /// name. Several groups give one response per channel.
+        /// name; a name with no group record gives a unit with no group. Several groups give one
+        /// response per channel.
         /// </summary>
         public static IEnumerable<PingResponse> FromPayload(Destination d, byte[] payload)
         {
@@ -108,6 +109,12 @@ namespace Communication.Zensania.Messages
             var str = Encoding.ASCII.GetString(payload, 0, nameTerminatorAddress);
 
             var groups = ParseGroups(payload, nameTerminatorAddress + 1);
+            // No complete group record: the unit is still reported, with no group.
+            if (!groups.Any())
+            {
+                response.Add(GetBaseResponse(d, str));
+                return response;
+            }
             // A single group keeps the original destination and channel.
             if (groups.Count() == 1)
             {

@@ -18,7 +18,7 @@ namespace Communication.Zensania.Messages
             SpeakerSense = speakersense is null ? null : new SpeakerSense
             {
                 Left = speakersense[0] == 1,
-                Right = speakersense.Length > 1 ? speakersense[1] == 1 : (bool?)null,
+                Right = speakersense.Length > 1 ? speakersense[1] == 1 : null,
                 Btl = speakersense[0] == 2 && speakersense.Length > 1 && speakersense[1] == 2,
             };
             // Index 0 is expected and index 1 is actual, so a non-null array needs at least two

@@ -146,7 +146,7 @@ namespace Communication.Zensania.Messages
             {
                 if (from + 2 >= buffer.Length)
                     return -1;
-                return Array.IndexOf(buffer, (byte)0x00, from + 2);
+                return Array.IndexOf(buffer, NameTerminator, from + 2);
             }
 
             // group id - master flag (0x01 master, 0x02 can never be master) - name terminated by 0x00

@@ -106,13 +106,13 @@ namespace Communication.Zensania.Messages
 
             // Only the first 0x00 ends the name; the group records follow it.
             int nameTerminatorAddress = Array.IndexOf(payload, NameTerminator);
-            var str = Encoding.ASCII.GetString(payload, 0, nameTerminatorAddress);
+            var unitName = Encoding.ASCII.GetString(payload, 0, nameTerminatorAddress);
 
             var groups = ParseGroups(payload, nameTerminatorAddress + 1);
             // No complete group record: the unit is still reported, with no group.
             if (!groups.Any())
             {
-                response.Add(GetBaseResponse(d, str));
+                response.Add(GetBaseResponse(d, unitName));
                 return response;
             }
             // A single group keeps the original destination and channel.
@@ -120,7 +120,7 @@ namespace Communication.Zensania.Messages
             {
                 var capabilities = GetBaseCapabilities(d.Type);
                 capabilities.CanBeMaster = groups.First().Item2;
-                response.Add(new PingResponse(d, str, groups.First().Item1, capabilities));
+                response.Add(new PingResponse(d, unitName, groups.First().Item1, capabilities));
                 return response;
             }
 
@@ -132,7 +132,7 @@ namespace Communication.Zensania.Messages
                 newDes.Channel = (ControlChannel)(i + 1);
                 var capabilities = GetBaseCapabilities(d.Type);
                 capabilities.CanBeMaster = groups[i].Item2;
-                response.Add(new PingResponse(newDes, str, groups[i].Item1, capabilities));
+                response.Add(new PingResponse(newDes, unitName, groups[i].Item1, capabilities));
             }
 
             return response;
